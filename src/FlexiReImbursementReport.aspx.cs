@@ -17,15 +17,6 @@ public partial class EMS_Report_FlexiReImbursementReport : System.Web.UI.Page
     #endregion
 
     #region Properties
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get { return this.Context.Profile as System.Web.Profile.DefaultProfile; }
-    }
-    protected ASP.global_asax ApplicationInstance
-    {
-        get { return this.Context.ApplicationInstance as ASP.global_asax; }
-    }
-
     private Guid vsMasterID
     {
         get
