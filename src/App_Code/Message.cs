@@ -1,0 +1,10 @@
+namespace CeaseFireLibrary
+{
+    public class Message
+    {
+        public enum MessageType
+        {
+            Error
+        }
+    }
+}
