@@ -232,7 +232,7 @@ public partial class EMS_Report_FlexiReImbursementReport : System.Web.UI.Page
             {
             // A new Guid is used as the script key so that each click registers its own block
             // instead of being ignored as a duplicate of an earlier one.
-            ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), Guid.NewGuid().ToString(), "window.open('" + fullUrl + "',520,300,'');", true);
+            ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), Guid.NewGuid().ToString(), "window.open('" + HttpUtility.JavaScriptStringEncode(fullUrl) + "',520,300,'');", true);
             }
 
         }

@@ -117,6 +117,6 @@ public class ReportTests
     {
         Search("KHL", -3, -3);
         Post("__EVENTTARGET", Regex.Match(html, @"__doPostBack\((?:'|&#39;)([^'&]*lbtnOpenfile)").Groups[1].Value);
-        Assert.Contains("window.open('http://127.0.0.1:8080/Uploads/claim10.pdf'", html);
+        Assert.Contains("window.open('http://127.0.0.1:8080/Uploads/O\\u0027Neil10.pdf'", html);
     }
 }
