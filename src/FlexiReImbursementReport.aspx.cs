@@ -161,9 +161,9 @@ public partial class EMS_Report_FlexiReImbursementReport : System.Web.UI.Page
                 ExportToExcel.ConvertDtToExcel(dtCloned, "FlexiReImbursementReport", "");
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-
+            MessageBox.Show(Message.MessageType.Error, ex.Message);
         }
     }
     #endregion
