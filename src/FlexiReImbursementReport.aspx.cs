@@ -75,8 +75,7 @@ public partial class EMS_Report_FlexiReImbursementReport : System.Web.UI.Page
 
             SetCtrlFocus();
             MessageBox.Visible = false;
-            // The link is hidden on every load and shown again only by a search that finds rows,
-            // so it stays hidden after paging or export postbacks.
+            // The link is hidden on every load and shown again by a search that finds rows or a page change.
             lnkExport.Visible = false;
             if (!this.Page.IsPostBack)
             {
@@ -113,6 +112,7 @@ public partial class EMS_Report_FlexiReImbursementReport : System.Web.UI.Page
                 grdMasterView.PageIndex = e.NewPageIndex;
                 grdMasterView.DataSource = vsMasterDataSet;
                 grdMasterView.DataBind();
+                lnkExport.Visible = true;
             }
         }
         catch (Exception ex)
