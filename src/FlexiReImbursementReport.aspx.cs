@@ -193,7 +193,7 @@ public partial class EMS_Report_FlexiReImbursementReport : System.Web.UI.Page
            
             // The result is kept in ViewState so paging and export can reuse it without querying
             // again; the whole data set makes a round trip with every postback.
-            vsMasterDataSet = InformationManager.GetFlexiReImbursementReport(ofcode,empcode,CeaseFireLibrary.GenericConversion.ConvertToDateTime(txtFromDate.Text),CeaseFireLibrary.GenericConversion.ConvertToDateTime(txtToDate.Text));
+            vsMasterDataSet = InformationManager.GetFlexiReImbursementReport(ofcode,empcode,GenericConversion.ConvertToDateTime(txtFromDate.Text),GenericConversion.ConvertToDateTime(txtToDate.Text));
          
             // The export link is shown only when the first table has at least one row, and an
             // empty result clears the grid.
