@@ -223,7 +223,7 @@ public partial class EMS_Report_FlexiReImbursementReport : System.Web.UI.Page
         try
         {
             LinkButton lbkSender = sender as LinkButton;
-            string fileUrl = lbkSender.CommandArgument.ToString();
+            string fileUrl = lbkSender.CommandArgument;
             string host = HttpContext.Current.Request.Url.Authority;
             string url = fileUrl.Remove(0,1);
 
